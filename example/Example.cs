@@ -97,13 +97,15 @@ public class Example
         foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
             string[] parts = word.Split('.', ':');
+            GameObject target = Find(parts[0]);
+            Collider2D other = parts.Length > 2 ? Find(parts[2])?.GetComponent<Collider2D>() : null;
             if (Enum.TryParse(word, out KeyCode key) && Enum.IsDefined(key))
             {
                 Input.pressed.Add(key);
             }
-            else if (parts.Length > 1 && Find(parts[0]) != null && (parts.Length == 2 || Find(parts[2]) != null))
+            else if (parts.Length > 1 && target != null && (parts.Length == 2 || other != null))
             {
-                Find(parts[0]).SendMessage(parts[1], parts.Length == 2 ? null : Find(parts[2]).GetComponent<Collider2D>());
+                target.SendMessage(parts[1], other);
             }
             else
             {
