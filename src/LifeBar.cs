@@ -129,7 +129,7 @@ public class LifeBar : MonoBehaviour
         }
 
         // Being caught also ends any running hit flash on the next Update.
-        if (other.gameObject.CompareTag("Wolf"))
+        if (other.gameObject.CompareTag("Wolf") && takeDamage)
         {
                 hitFin =true;
         }

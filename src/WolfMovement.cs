@@ -31,14 +31,14 @@ public class WolfMovement : MonoBehaviour
                 rb2.velocity = rb2.velocity.normalized * wolfSpeed;
             }
             // Once level with the pig it snaps onto it, so the trigger catches the pig; otherwise
-            // it also steps 0.25 units right every frame, on top of the physics movement.
+            // it also steps 12.5 units right a second, on top of the physics movement.
             if (this.gameObject.transform.position.x >= pig.transform.position.x)
             {
                 this.gameObject.transform.position = new Vector3(pig.transform.position.x, pig.transform.position.y +1, 0);
             }
             else
             {
-                this.gameObject.transform.position += new Vector3(0.25f, 0, 0);
+                this.gameObject.transform.position += new Vector3(12.5f * Time.deltaTime, 0, 0);
             }
         }
 

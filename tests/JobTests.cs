@@ -120,6 +120,12 @@ public class JobTests
         world.Frame("");
         Assert.Equal(held.x + 5 * 0.02f, Wolf.x, 4);
         Assert.Equal(held.y, Wolf.y);
+
+        Example faster = new Example();
+        Time.deltaTime = 0.01f;
+        faster.Frame("");
+        faster.Frame("");
+        Assert.Equal(-14 + 0.25f, faster.Find("Wolf").transform.position.x, 2);
     }
 
     [Fact]
