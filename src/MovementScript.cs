@@ -31,8 +31,6 @@ public class MovementScript : MonoBehaviour
         {
             SceneManager.LoadScene("LevelSelect");
         }
-        float deltaTime = Time.deltaTime;
-        float submit = scaler;
 
 
 
